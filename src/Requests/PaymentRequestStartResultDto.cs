@@ -1,0 +1,7 @@
+namespace Ixtetor.Payment.Requests
+{
+    public class PaymentRequestStartResultDto
+    {
+        public string CheckoutLink { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using Ixtetor.Vcp.Modularity;
+
+namespace Ixtetor.Payment
+{
+    public class VcpPaymentApplicationContractsModule : VcpModule
+    {
+    }
+}
