@@ -1,6 +1,7 @@
 using Ixtetor.Payment;
 using Ixtetor.Payment.Gateways;
 using Ixtetor.Payment.Plans;
+using Ixtetor.Payment.Requests;
 using Ixtetor.Vcp.Modularity;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -33,5 +34,18 @@ public class PaymentClientTests
         Assert.Equal(plan.Id, Assert.Single(await plans.GetManyAsync([plan.Id, Guid.NewGuid()])).Id);
         Assert.Equal("price_pro_monthly", (await plans.GetGatewayPlanAsync(plan.Id, "Stripe")).ExternalId);
         await Assert.ThrowsAsync<HttpRequestException>(() => plans.GetGatewayPlanAsync(plan.Id, "BankTransfer"));
+    }
+
+    [Fact]
+    public async Task PaymentRequest()
+    {
+        var requests = Services.GetRequiredService<IPaymentRequestAppService>();
+        var id = (await requests.CreateAsync(new PaymentRequestCreateDto { Amount = 99.90m, Currency = "TRY" })).Id;
+        var start = await requests.StartAsync("Stripe", new PaymentRequestStartDto { PaymentRequestId = id, ReturnUrl = "https://shop.test/paid" });
+        Assert.Equal($"https://shop.test/paid?paymentRequestId={id}", start.CheckoutLink);
+        Assert.Equal("Completed", (await requests.CompleteAsync("Stripe", new() { ["paymentRequestId"] = id.ToString() })).State);
+        Assert.True(await requests.HandleWebhookAsync("Stripe", $$"""{"paymentRequestId": "{{id}}", "state": "Refunded"}""", []));
+        var request = await requests.GetAsync(id);
+        Assert.Equal((99.90m, "Stripe", "Refunded"), (request.Amount, request.Gateway, request.State));
     }
 }

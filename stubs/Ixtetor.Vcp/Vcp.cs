@@ -98,14 +98,13 @@ namespace Ixtetor.Vcp.Http.Client
 
     public static class HttpClientProxyServiceCollectionExtensions
     {
-        public static IServiceCollection AddStaticHttpClientProxies(this IServiceCollection services, Assembly assembly, string remoteServiceName)
+        public static void AddStaticHttpClientProxies(this IServiceCollection services, Assembly assembly, string remoteServiceName)
         {
             foreach (var type in assembly.GetTypes().Where(t => t.IsInterface))
             {
                 services.AddHttpClient(type.FullName, (provider, client) => client.BaseAddress =
                     new Uri(provider.GetRequiredService<IConfiguration>()[$"RemoteServices:{remoteServiceName}:BaseUrl"]));
             }
-            return services;
         }
     }
 }

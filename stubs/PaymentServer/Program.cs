@@ -1,7 +1,9 @@
 // Stand-in for the remote payment service: gateways and plans from configuration, payment requests in memory.
+using System.Collections.Concurrent;
 using System.Text.Json;
 using Ixtetor.Payment.Gateways;
 using Ixtetor.Payment.Plans;
+using Ixtetor.Payment.Requests;
 
 PaymentServer.Create(args).Run();
 
@@ -21,10 +23,38 @@ public static class PaymentServer
         Map(app, "IPlanAppService/GetManyAsync", (Guid[] ids) => plans.Where(p => ids.Contains(p.Id)));
         Map(app, "IPlanAppService/GetGatewayPlanAsync", (Guid planId, string gateway) =>
             gatewayPlans.Single(p => p.PlanId == planId && p.Gateway == gateway));
+
+        var requests = new ConcurrentDictionary<Guid, PaymentRequestWithDetailsDto>();
+        Map(app, "IPaymentRequestAppService/CreateAsync", (PaymentRequestCreateDto input) =>
+        {
+            var request = new PaymentRequestWithDetailsDto { Id = Guid.NewGuid(), Amount = input.Amount, Currency = input.Currency, State = "Waiting" };
+            return requests[request.Id] = request;
+        });
+        Map(app, "IPaymentRequestAppService/GetAsync", (Guid id) => requests[id]);
+        Map(app, "IPaymentRequestAppService/StartAsync", (string paymentMethod, PaymentRequestStartDto input) =>
+        {
+            requests[input.PaymentRequestId].Gateway = paymentMethod;
+            return new PaymentRequestStartResultDto { CheckoutLink = $"{input.ReturnUrl}?paymentRequestId={input.PaymentRequestId}" };
+        });
+        Map(app, "IPaymentRequestAppService/CompleteAsync", (string paymentMethod, Dictionary<string, string> parameters) =>
+        {
+            var request = requests[Guid.Parse(parameters["paymentRequestId"])];
+            request.State = "Completed";
+            return request;
+        });
+        Map(app, "IPaymentRequestAppService/HandleWebhookAsync", (string paymentMethod, string payload, Dictionary<string, string> headers) =>
+        {
+            var webhook = JsonDocument.Parse(payload).RootElement;
+            var found = requests.TryGetValue(webhook.GetProperty("paymentRequestId").GetGuid(), out var request);
+            if (found)
+            {
+                request.State = webhook.GetProperty("state").GetString();
+            }
+            return found;
+        });
         return app;
     }
 
-    // Binds the body's array items to the handler's parameters by position and type.
     static void Map(WebApplication app, string route, Delegate handler)
     {
         app.MapPost("api/" + route, async (HttpRequest request) =>
